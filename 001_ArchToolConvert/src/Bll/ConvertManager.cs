@@ -988,8 +988,8 @@ namespace ArchTool_Convert.Bll
                 if (pagesCount > 1)
                 {
                     // For multi-page files, PDFSplit works from the path while the handle is still
-                    // open, and output naming inside tmpTargetPath is left to it.
-                    App.converterClass.PDFSplit(srcFilePath, tmpTargetPath, "", 1);
+                    // open, naming the pages after the original file as the copy below is named.
+                    App.converterClass.PDFSplit(srcFilePath, tmpTargetPath, Path.GetFileNameWithoutExtension(oriPath), 1);
                     App.converterClass.CloseFileEx(FileHandle);
 
                 }
@@ -1164,7 +1164,7 @@ namespace ArchTool_Convert.Bll
                 //如果没有权限则去页眉
                 if (App.g_ToolPermission == false)
                 {
-                    SetMark(srcFilePath, dstFilePath + "Optimize", "ixmero", 0.6f);
+                    SetMark(dstFilePath + "Optimize", dstFilePath + "Optimize", "ixmero", 0.6f);
                 }
 
                 File.Move(dstFilePath + "Optimize", dstFilePath);

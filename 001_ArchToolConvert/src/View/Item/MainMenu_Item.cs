@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using ArchTool_Convert.Properties;
-using SkinForm;
 
 namespace ArchTool_Convert.View.Item
 {

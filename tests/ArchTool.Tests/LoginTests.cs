@@ -18,9 +18,8 @@ namespace ArchTool.Tests
 
         public LoginTests()
         {
-            string prefix = "http://127.0.0.1:18093/";
-            server = SignInServer.Program.Start(prefix, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "accounts.txt"));
-            Settings.Default.serviceUrl = prefix;
+            // The tests' App.config points the program's serviceUrl setting here.
+            server = SignInServer.Program.Start(Settings.Default.serviceUrl, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "accounts.txt"));
             Settings.Default.phone = "";
             Settings.Default.pwd = "";
         }

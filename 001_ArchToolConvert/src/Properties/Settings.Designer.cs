@@ -58,15 +58,12 @@ namespace ArchTool_Convert.Properties {
         /// <summary>
         /// 登录与授权服务地址，默认为本机
         /// </summary>
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8090/")]
         public string serviceUrl {
             get {
                 return ((string)(this["serviceUrl"]));
-            }
-            set {
-                this["serviceUrl"] = value;
             }
         }
     }

@@ -108,16 +108,17 @@ namespace ArchControlsFramework.Controls
             // Width minus 2 and height minus 1 keep the antialiased right and bottom edges inside
             // the client area; for the default 110 x 32 size the fill is 108 x 31.
             Rectangle lcAreaRect = new Rectangle(0, 0, this.ClientSize.Width - 2, this.ClientSize.Height - 1);
-            GraphicsPath areaPath = GetGraphicsPath(lcAreaRect, 6);
+            using GraphicsPath areaPath = GetGraphicsPath(lcAreaRect, 6);
             // Both gradient stops are the same colour, so this fills the same as a solid brush.
-            Brush brush = new LinearGradientBrush(lcAreaRect, UserAreaColor, UserAreaColor, LinearGradientMode.Vertical);
+            using Brush brush = new LinearGradientBrush(lcAreaRect, UserAreaColor, UserAreaColor, LinearGradientMode.Vertical);
             g.FillPath(brush, areaPath);
             btnrc = new Rectangle(lcAreaRect.Location, lcAreaRect.Size);
+            btnbmp?.Dispose();
             btnbmp = new Bitmap(btnrc.Width, btnrc.Height);
             if (this.Image != null)
                 g.DrawImage(this.Image, new PointF(this.Padding.Left, (this.Height - this.Image.Height) / 2));
             // The caption is always drawn white here; ForeColor is ignored.
-            Brush brushFront = new SolidBrush(Color.FromArgb(255, 255, 255));
+            using Brush brushFront = new SolidBrush(Color.FromArgb(255, 255, 255));
             var stringSize = g.MeasureString(this.Text, this.Font);
             // Centred on the fill rectangle, then shifted by textLeftPadding horizontally and
             // transY vertically.
@@ -187,6 +188,7 @@ namespace ArchControlsFramework.Controls
                 {
                     components.Dispose();
                 }
+                btnbmp?.Dispose();
             }
             base.Dispose( disposing );
         }

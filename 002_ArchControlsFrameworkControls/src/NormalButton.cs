@@ -119,7 +119,7 @@ namespace ArchControlsFramework.Controls
             if (this.Image != null)
                 g.DrawImage(this.Image, new PointF(this.Padding.Left, (this.Height - this.Image.Height) / 2));
             // Caption colour follows ForeColor, which the constructor sets to black.
-            Brush brushFront = new SolidBrush(ForeColor);
+            using Brush brushFront = new SolidBrush(ForeColor);
             var stringSize = g.MeasureString(this.Text, this.Font);
             // Centred in the client area, shifted by textLeftPadding and by transY (2 at rest, 3
             // pressed).
@@ -156,12 +156,13 @@ namespace ArchControlsFramework.Controls
             Graphics g = pe.Graphics;
             g.SmoothingMode = SmoothingMode.AntiAlias;
             Rectangle rc = rc1;
-            Brush b11 = new LinearGradientBrush(rc, clr, clr, LinearGradientMode.Vertical);
+            using Brush b11 = new LinearGradientBrush(rc, clr, clr, LinearGradientMode.Vertical);
             // With rc at the origin, the fill runs to Width - 2 and Height - 1; for 110 x 32 that
             // is 108 x 31.
-            g.FillPath(b11, NormalButton.GetRoundRectPath4radius(rc.X, rc.Y, rc.Width - 2, rc.Height - b, radius));
-            Pen p = new Pen(BorderColor, borderSize);
-            GraphicsPath path = new GraphicsPath();
+            using GraphicsPath fillPath = NormalButton.GetRoundRectPath4radius(rc.X, rc.Y, rc.Width - 2, rc.Height - b, radius);
+            g.FillPath(b11, fillPath);
+            using Pen p = new Pen(BorderColor, borderSize);
+            using GraphicsPath path = new GraphicsPath();
             path.AddArc(rc.X, rc.Y, radius, radius, 180, 90);
             // The outline's right and bottom arcs are pulled in by b (1 pixel) so the 1-pixel pen
             // stroke stays within the client area.

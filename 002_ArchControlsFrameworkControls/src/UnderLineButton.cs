@@ -110,13 +110,13 @@ namespace ArchControlsFramework.Controls
             // covered everywhere.
             g.Clear(SystemColors.ButtonFace);
             Rectangle btnrc = new Rectangle(0, 0, this.ClientSize.Width, this.ClientSize.Height);
-            Brush b11 = new SolidBrush(this.BackColor);
+            using Brush b11 = new SolidBrush(this.BackColor);
             g.FillRectangle(b11, btnrc);
             g.SmoothingMode = SmoothingMode.AntiAlias;
-            Brush b = new SolidBrush(LineColor);
-            GraphicsPath path = GetGraphicsPath(btnrc);
+            using Brush b = new SolidBrush(LineColor);
+            using GraphicsPath path = GetGraphicsPath(btnrc);
             g.FillPath(b, path);
-            Brush brushFront = new SolidBrush(TextColor);
+            using Brush brushFront = new SolidBrush(TextColor);
             var stringSize = g.MeasureString(this.Text, this.Font);
             // The caption is exactly centred with no press offset, so this button does not shift
             // its text when clicked.

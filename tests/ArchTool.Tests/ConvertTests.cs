@@ -54,7 +54,7 @@ namespace ArchTool.Tests
             File.WriteAllText(damaged, "%PDF-1.4 broken");
             string output = Path.Combine(folder, "out");
             Assert.Contains(several + "文件可能已加密或已损坏", Assert.ThrowsAny<Exception>(() => manager.Pdf2Dwf(several, output, "")).Message);
-            Assert.Contains(several, Assert.ThrowsAny<Exception>(() => manager.PdfBlack2Blue(several, output, "")).Message);
+            Assert.Contains("\"several.pdf\"转换失败,只支持单页PDF转蓝", Assert.ThrowsAny<Exception>(() => manager.PdfBlack2Blue(several, output, "")).Message);
             Assert.Contains(damaged, Assert.ThrowsAny<Exception>(() => manager.Pdf2Svg(damaged, output, "")).Message);
             Assert.Empty(Directory.GetFiles(output));
         }

@@ -199,11 +199,12 @@ namespace ArchTool.Tests
                 MainForm form = Start();
                 Select(form, 2, "PDF合并");
                 Ui.Field<TextBox>(form, "tb_outputPath").Text = folder;
-                AddFiles(form, first);
+                AddFiles(form, second);
                 Click(form, "btn_start_Click");
                 Assert.Contains("合并功能请至少选择两个待合并PDF文件", Ui.Dialogs.Last());
 
-                AddFiles(form, second, first);
+                // The refusal keeps the list.
+                AddFiles(form, first);
                 Ui.Field<TextBox>(form, "tb_mergeName").Text = "合并";
                 Click(form, "btn_start_Click");
                 Assert.Contains("合并完成", Ui.Dialogs.Last());

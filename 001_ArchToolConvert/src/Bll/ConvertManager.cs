@@ -85,7 +85,7 @@ namespace ArchTool_Convert.Bll
                 Directory.CreateDirectory(tmpTargetPath);
             }
             string dstFilePath = Path.Combine(tmpTargetPath, Path.GetFileNameWithoutExtension(oriPath) + ".dwf");
-            int FileHandle = 0;
+            int FileHandle = -1;
             int pagesCount = 0;
             try
             {
@@ -148,6 +148,7 @@ namespace ArchTool_Convert.Bll
                 }
 
                 App.converterClass.CloseFileEx(FileHandle);
+                FileHandle = -1;
                 // This deletes only the watermarked temp copy. The comparison with oriPath ensures
                 // the caller's source file is never deleted.
                 if (File.Exists(srcFilePath) && srcFilePath != oriPath)
@@ -160,6 +161,13 @@ namespace ArchTool_Convert.Bll
                 // Every failure inside the try, including the page-count refusal above, is
                 // rethrown with this one message and without the inner exception.
                 throw new Exception(oriPath + "文件可能已加密或已损坏，打开文件失败");
+            }
+            finally
+            {
+                if (FileHandle == 0)
+                {
+                    App.converterClass.CloseFileEx(FileHandle);
+                }
             }
 
         }
@@ -639,7 +647,7 @@ namespace ArchTool_Convert.Bll
                 dstFilePath = tmpTargetPath + "\\" + Path.GetFileNameWithoutExtension(oriPath) + "_ArchTemp.pdf";
             }
 
-            int FileHandle = 0;
+            int FileHandle = -1;
             int pagesCount = 0;
             try
             {
@@ -691,10 +699,18 @@ namespace ArchTool_Convert.Bll
                 }
 
                 App.converterClass.CloseFileEx(FileHandle);
+                FileHandle = -1;
             }
             catch (Exception)
             {
                 throw new Exception(oriPath + "文件可能已加密或已损坏，打开文件失败");
+            }
+            finally
+            {
+                if (FileHandle == 0)
+                {
+                    App.converterClass.CloseFileEx(FileHandle);
+                }
             }
 
         }
@@ -1170,7 +1186,9 @@ namespace ArchTool_Convert.Bll
                 File.Move(dstFilePath + "Optimize", dstFilePath);
 
             }
-            catch (Exception)
+            // A multi-page file stops only at the single-page refusal above, which keeps its own
+            // message.
+            catch (Exception) when (pagesCount <= 1)
             {
                 throw new Exception(oriPath + "文件可能已加密或已损坏，打开文件失败");
             }
@@ -1263,6 +1281,7 @@ namespace ArchTool_Convert.Bll
 
             //dispose the Graphics object
             g.Dispose();
+            attributes.Dispose();
             return newBitmap;
         }
 

@@ -576,12 +576,14 @@ namespace ArchTool_Convert.View
                     if ((e.State & ListViewItemStates.Selected) != 0 && (e.State & ListViewItemStates.Focused) != 0)
                     {
                         //绘制选中行背景
-                        g.FillRectangle(new SolidBrush(ColorTranslator.FromHtml("#F8F9FA")), r);
+                        using Brush selectedBrush = new SolidBrush(ColorTranslator.FromHtml("#F8F9FA"));
+                        g.FillRectangle(selectedBrush, r);
                     }
                     else
                     {
                         //绘制不是选中行背景色
-                        g.FillRectangle(new SolidBrush(e.Item.BackColor), r);
+                        using Brush backBrush = new SolidBrush(e.Item.BackColor);
+                        g.FillRectangle(backBrush, r);
                     }
                     //如果项目没有设置图片(索引小于0或者设置的图片地址为空）,显示缺省图片/否则显示图片
                     Image imread;
@@ -596,7 +598,7 @@ namespace ArchTool_Convert.View
                         imread = Image.FromFile(e.Item.ImageList.Images.Keys[e.Item.ImageIndex]);
                     }
                     //按原始等比缩放图片，否则会变形
-                    Image SourceImg = ImageUtility.resizeImage(imread, new SizeF((int)(imread.Width * (110 / (float)imread.Width)), (int)(imread.Height * (110 / (float)imread.Height))));
+                    Image SourceImg = ImageUtility.resizeImage(imread, new SizeF((int)(imread.Width * (110 / (float)Math.Max(imread.Width, imread.Height))), (int)(imread.Height * (110 / (float)Math.Max(imread.Width, imread.Height)))));
 
                     // The loaded image is disposed as soon as its resized copy exists.
                     imread.Dispose();
@@ -605,13 +607,15 @@ namespace ArchTool_Convert.View
 
                     //绘制序号
                     Color PaintlistviewfileColor = ColorTranslator.FromHtml("#595959");
+                    using Font tileFont = new Font("微软雅黑", 14, FontStyle.Bold, GraphicsUnit.Pixel);
+                    using Brush tileBrush = new SolidBrush(PaintlistviewfileColor);
                     // The row number is 1-based: item index 0 is drawn as "1".
-                    e.Graphics.DrawString((e.Item.Index + 1).ToString(), new Font("微软雅黑", 14, FontStyle.Bold, GraphicsUnit.Pixel), new SolidBrush(PaintlistviewfileColor), new RectangleF(e.Bounds.X, e.Bounds.Top + (e.Bounds.Height - SourceImg.Height) / 2f, e.Bounds.Width, e.Bounds.Height), StringFormat.GenericDefault);
+                    e.Graphics.DrawString((e.Item.Index + 1).ToString(), tileFont, tileBrush, new RectangleF(e.Bounds.X, e.Bounds.Top + (e.Bounds.Height - SourceImg.Height) / 2f, e.Bounds.Width, e.Bounds.Height), StringFormat.GenericDefault);
                     
                     SourceImg.Dispose();
                     //绘制文本值    
-                    e.Graphics.DrawString(TextUtility.StringTruncat(name, 6, "..."), new Font("微软雅黑", 14, FontStyle.Bold, GraphicsUnit.Pixel),
-                        new SolidBrush(PaintlistviewfileColor),
+                    e.Graphics.DrawString(TextUtility.StringTruncat(name, 6, "..."), tileFont,
+                        tileBrush,
                         new RectangleF(
                                             e.Bounds.X + 110 + 35,
                                             e.Bounds.Y + 35,
@@ -624,7 +628,8 @@ namespace ArchTool_Convert.View
                 {
                     using (Font f = new Font("微软雅黑", 13, FontStyle.Regular, GraphicsUnit.Pixel))
                     {
-                        g.FillRectangle(new SolidBrush(e.Item.BackColor), r);
+                        using Brush backBrush = new SolidBrush(e.Item.BackColor);
+                        g.FillRectangle(backBrush, r);
                         if (extension == ".pdf")
                         {
                             // The icon is drawn at 25 by 30 px and centred vertically: its top is
@@ -653,11 +658,12 @@ namespace ArchTool_Convert.View
                             name = name.Substring(0, name.Length - 2) + "…";
                             size = g.MeasureString(name, lv_file.Font);
                         }
+                        using Brush nameBrush = new SolidBrush(ColorTranslator.FromHtml("#262626"));
                         e.Graphics.DrawString(name, f,
-                                               new SolidBrush(ColorTranslator.FromHtml("#262626")),
+                                               nameBrush,
                                                point.X, point.Y);
                         //绘制线条    
-                        Pen PaintlistviewfilePen = new Pen(ColorTranslator.FromHtml("#E5E5E5"), 1);
+                        using Pen PaintlistviewfilePen = new Pen(ColorTranslator.FromHtml("#E5E5E5"), 1);
                         // A 1 px separator is drawn on the last pixel row of each item.
                         e.Graphics.DrawLine(PaintlistviewfilePen, new Point(e.Bounds.Left, e.Bounds.Bottom - 1), new Point(e.Bounds.Right, e.Bounds.Bottom - 1));
                     }
@@ -948,6 +954,8 @@ namespace ArchTool_Convert.View
             int successCount = 0;
             ConvertManager convertManager = new ConvertManager();
             string error = string.Empty;
+            // Set when a check below refuses to start, so the list the user added is kept.
+            bool keepList = false;
             try
             {
                 // This flag makes the close and exit handlers ask for confirmation.
@@ -1321,12 +1329,14 @@ namespace ArchTool_Convert.View
                         if (items.Count < 2)
                         {
                             MessageDialog.Show("合并功能请至少选择两个待合并PDF文件", "提示", true);
+                            keepList = true;
                             return;
                         }
                         //请输入合并后文件名称
                         if (string.IsNullOrEmpty(tb_mergeName.Text))
                         {
                             MessageDialog.Show("请输入合并后文件名称", "提示", true);
+                            keepList = true;
                             return;
                         }
                         string mergeName = tb_mergeName.Text;
@@ -1629,6 +1639,7 @@ namespace ArchTool_Convert.View
                         if (string.IsNullOrEmpty(tb_enc.Text))
                         {
                             MessageDialog.Show("请输入待加密密码", "提示", true);
+                            keepList = true;
                             return;
                         }
                         string pwd = tb_enc.Text;
@@ -1681,11 +1692,14 @@ namespace ArchTool_Convert.View
             }
             finally
             {
-                // Runs whenever this method returns, including the early returns above. It always
-                // empties the file list.
+                // Runs whenever this method returns, including the early returns above. It empties
+                // the file list unless a check refused to start.
                 IsRunning = false;
-                lv_files.Items.Clear();
-                pb_null.Show();
+                if (!keepList)
+                {
+                    lv_files.Items.Clear();
+                    pb_null.Show();
+                }
                 
             }
         }

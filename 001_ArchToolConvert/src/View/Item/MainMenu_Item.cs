@@ -32,10 +32,10 @@ namespace ArchTool_Convert.View.Item
             Font drawFont = this.Font;
 
             //Brush - 定义用于填充图形形状（如矩形、椭圆、扇形、多边形和封闭路径）的对象
-            Brush drawBrush = new SolidBrush(Color.White);
+            using Brush drawBrush = new SolidBrush(Color.White);
 
             //StringFormat - 封装文本布局信息（如对齐、文本显示方向和文本压缩）和显示操作（如省略号插入和国家标准 (National Standard) 替换）
-            StringFormat sf = new StringFormat();
+            using StringFormat sf = new StringFormat();
             // The caption box leaves 10 px each side and spans y 55 to 93 of the 94 px tile.
             sf.LineAlignment = StringAlignment.Center;
             sf.Alignment = StringAlignment.Center;

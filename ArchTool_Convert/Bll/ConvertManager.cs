@@ -111,7 +111,7 @@ namespace ArchTool_Convert.Bll
                         if (ConvertHelper.HasChinese(dstfile))
                         {
                             string tmpPath = System.Environment.GetEnvironmentVariable("TMP") + Guid.NewGuid().ToString("N") + ".dwf";
-                            App.converterClass.ConvertFileEx2(FileHandle, tmpPath, "DWF", -1, 1.0f, 0.0f, (int)24, 196);
+                            App.converterClass.ConvertFileEx2(FileHandle, tmpPath, "DWF", -1, 1.0f, 0.0f, (int)ColorMode.HighColor, 196);
                             if (File.Exists(dstfile))
                             {
                                 File.Delete(dstfile);
@@ -120,7 +120,7 @@ namespace ArchTool_Convert.Bll
                         }
                         else
                         {
-                            App.converterClass.ConvertFileEx2(FileHandle, dstfile, "DWF", -1, 1.0f, 0.0f, (int)24, 196);
+                            App.converterClass.ConvertFileEx2(FileHandle, dstfile, "DWF", -1, 1.0f, 0.0f, (int)ColorMode.HighColor, 196);
                         }
                     }
                     else
@@ -132,7 +132,7 @@ namespace ArchTool_Convert.Bll
                         if (ConvertHelper.HasChinese(dstFilePath))
                         {
                             string tmpPath = System.Environment.GetEnvironmentVariable("TMP") + "\\" + Guid.NewGuid().ToString("N") + ".dwf";
-                            App.converterClass.ConvertFileEx2(FileHandle, tmpPath, "DWF", 0, 1.0f, 0.0f, (int)24, 196);
+                            App.converterClass.ConvertFileEx2(FileHandle, tmpPath, "DWF", 0, 1.0f, 0.0f, (int)ColorMode.HighColor, 196);
                             if (File.Exists(dstFilePath))
                             {
                                 File.Delete(dstFilePath);
@@ -141,7 +141,7 @@ namespace ArchTool_Convert.Bll
                         }
                         else
                         {
-                            App.converterClass.ConvertFileEx2(FileHandle, dstFilePath, "DWF", 0, 1.0f, 0.0f, (int)24, 196);
+                            App.converterClass.ConvertFileEx2(FileHandle, dstFilePath, "DWF", 0, 1.0f, 0.0f, (int)ColorMode.HighColor, 196);
                         }
                     }
 
@@ -153,7 +153,7 @@ namespace ArchTool_Convert.Bll
                 // the caller's source file is never deleted.
                 if (File.Exists(srcFilePath) && srcFilePath != oriPath)
                 {
-                    File.Delete((srcFilePath));
+                    File.Delete(srcFilePath);
                 }
             }
             catch (Exception)
@@ -217,11 +217,11 @@ namespace ArchTool_Convert.Bll
                     if (pagesCount > 1)
                     {
                         string targetfile = tmpTargetPath + "\\" + Path.GetFileNameWithoutExtension(oriPath) + "_" + (i + 1) + ".png";
-                        App.converterClass.ConvertFileEx2(FileHandle, targetfile, "PNG", i, 1.0f, 0.0f, (int)24, 196);
+                        App.converterClass.ConvertFileEx2(FileHandle, targetfile, "PNG", i, 1.0f, 0.0f, (int)ColorMode.HighColor, 196);
                     }
                     else
                     {
-                        App.converterClass.ConvertFileEx2(FileHandle, dstFilePath, "PNG", i, 1.0f, 0.0f, (int)24, 196);
+                        App.converterClass.ConvertFileEx2(FileHandle, dstFilePath, "PNG", i, 1.0f, 0.0f, (int)ColorMode.HighColor, 196);
                     }
                 }
 
@@ -292,11 +292,11 @@ namespace ArchTool_Convert.Bll
                     if (pagesCount > 1)
                     {
                         string targetfile = tmpTargetPath + "\\" + Path.GetFileNameWithoutExtension(oriPath) + "_" + (i + 1) + ".tiff";
-                        App.converterClass.ConvertFileEx2(FileHandle, targetfile, "TIFF", i, 1.0f, 0.0f, (int)24, 196);
+                        App.converterClass.ConvertFileEx2(FileHandle, targetfile, "TIFF", i, 1.0f, 0.0f, (int)ColorMode.HighColor, 196);
                     }
                     else
                     {
-                        App.converterClass.ConvertFileEx2(FileHandle, dstFilePath, "TIFF", i, 1.0f, 0.0f, (int)24, 196);
+                        App.converterClass.ConvertFileEx2(FileHandle, dstFilePath, "TIFF", i, 1.0f, 0.0f, (int)ColorMode.HighColor, 196);
                     }
                 }
                 App.converterClass.CloseFileEx(FileHandle);
@@ -671,7 +671,7 @@ namespace ArchTool_Convert.Bll
                         {
                             targetfile = tmpTargetPath + "\\" + Path.GetFileNameWithoutExtension(oriPath) + "_ArchTemp_" + (i + 1) + ".pdf";
                         }
-                        App.converterClass.ConvertFileEx2(FileHandle, targetfile, "PDF", i, 1, 0.0f, (int)24, 196);
+                        App.converterClass.ConvertFileEx2(FileHandle, targetfile, "PDF", i, 1, 0.0f, (int)ColorMode.HighColor, 196);
                         //如果没有权限则去页眉
                         if (App.g_ToolPermission == false)
                         {
@@ -684,7 +684,7 @@ namespace ArchTool_Convert.Bll
                     }
                     else
                     {
-                        App.converterClass.ConvertFileEx2(FileHandle, dstFilePath, "PDF", 0, 1, 0.0f, (int)24, 196);
+                        App.converterClass.ConvertFileEx2(FileHandle, dstFilePath, "PDF", 0, 1, 0.0f, (int)ColorMode.HighColor, 196);
                         if (App.g_ToolPermission == false)
                         {
                             SetMark(dstFilePath, tmpTargetPath + "\\" + Path.GetFileNameWithoutExtension(oriPath) + ".pdf", "ixmero", 0.6f);
@@ -750,7 +750,7 @@ namespace ArchTool_Convert.Bll
                 {
                     throw new Exception("暂不支持多页DWF");
                 }
-                App.converterClass.ConvertFileEx2(FileHandle, dstFilePath, "PNG", 0, 1.0f, 0.0f, (int)24, 196);
+                App.converterClass.ConvertFileEx2(FileHandle, dstFilePath, "PNG", 0, 1.0f, 0.0f, (int)ColorMode.HighColor, 196);
                 App.converterClass.CloseFileEx(FileHandle);
                 FileHandle = -1;
             }
@@ -805,16 +805,16 @@ namespace ArchTool_Convert.Bll
                 // The resolution chooses the last ConvertFileEx2 argument: high 140, mid 100, low
                 // 70. Any other value falls back to 140. The other conversions in this class pass
                 // 196.
-                int ppp = 140;
+                int dpi = 140;
                 if (resolution == Resolution.mid_resolution)
                 {
-                    ppp = 100;
+                    dpi = 100;
                 }
                 else if (resolution == Resolution.low_resolution)
                 {
-                    ppp = 70;
+                    dpi = 70;
                 }
-                App.converterClass.ConvertFileEx2(FileHandle, dstFilePath, "PDFRASTER", -1, 1.0f, 0.0f, (int)24, ppp);
+                App.converterClass.ConvertFileEx2(FileHandle, dstFilePath, "PDFRASTER", -1, 1.0f, 0.0f, (int)ColorMode.HighColor, dpi);
                 App.converterClass.CloseFileEx(FileHandle);
                 FileHandle = -1;
             }
@@ -865,9 +865,9 @@ namespace ArchTool_Convert.Bll
                 {
                     throw new Exception("文件异常，转换失败");
                 }
-                // This is the same PDFRASTER conversion as PdfBlur, but with the fixed values 24
-                // and 196.
-                App.converterClass.ConvertFileEx2(FileHandle, dstFilePath, "PDFRASTER", -1, 1.0f, 0.0f, (int)24, 196);
+                // This is the same PDFRASTER conversion as PdfBlur, but with the fixed values
+                // HighColor and 196.
+                App.converterClass.ConvertFileEx2(FileHandle, dstFilePath, "PDFRASTER", -1, 1.0f, 0.0f, (int)ColorMode.HighColor, 196);
                 App.converterClass.CloseFileEx(FileHandle);
                 FileHandle = -1;
             }
@@ -930,8 +930,7 @@ namespace ArchTool_Convert.Bll
             // mergeName is used as the file name exactly as given, so it must include its own
             // extension.
             string dstFilePath = Path.Combine(targetPath, mergeName);
-            var tmpTmp = System.Environment.GetEnvironmentVariable("TMP");
-            string tempPdfPath = tmpTmp + "ArchTemp.pdf";
+            string tempPdfPath = System.Environment.GetEnvironmentVariable("TMP") + "ArchTemp.pdf";
             if (!Directory.Exists(targetPath))
             {
                 Directory.CreateDirectory(targetPath);
@@ -1070,7 +1069,7 @@ namespace ArchTool_Convert.Bll
                     throw new Exception("文件异常，转换失败");
                 }
                 // colorMode goes through unchanged as the colour argument where other calls pass
-                // 24. For example, Monochrome passes 1.
+                // HighColor. For example, Monochrome passes 1.
                 App.converterClass.ConvertFileEx2(FileHandle, dstFilePath, "PDFRASTER", -1, 1.0f, 0.0f, Convert.ToInt32(colorMode), 196);
                 App.converterClass.CloseFileEx(FileHandle);
                 FileHandle = -1;
@@ -1224,7 +1223,7 @@ namespace ArchTool_Convert.Bll
                 Directory.CreateDirectory(tmpTargetPath);
             }
             string dstFilePath = Path.Combine(tmpTargetPath, Path.GetFileNameWithoutExtension(srcFilePath) + ".pdf");
-            App.converterClass.PDFEncrypt(srcFilePath, dstFilePath, pwd, "", (int)3900);
+            App.converterClass.PDFEncrypt(srcFilePath, dstFilePath, pwd, "", 3900);
         }
 
 

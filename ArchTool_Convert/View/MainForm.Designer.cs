@@ -70,7 +70,7 @@ namespace ArchTool_Convert.View
             this.btn_cleanAll = new ArchControlsFramework.Controls.NormalButton();
             this.btn_addFile = new ArchControlsFramework.Controls.BlueButton();
             this.lv_files = new ArchControlsFramework.Controls.DoubleBufferListView();
-            this.ch_flieName = new System.Windows.Forms.ColumnHeader();
+            this.ch_fileName = new System.Windows.Forms.ColumnHeader();
             this.panel_menu = new System.Windows.Forms.Panel();
             this.btn_web = new System.Windows.Forms.Button();
             this.treeView_PdfConvert = new ArchControlsFramework.Controls.TreeViewEx();
@@ -604,7 +604,7 @@ namespace ArchTool_Convert.View
             this.lv_files.BackColor = System.Drawing.Color.White;
             this.lv_files.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.lv_files.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.ch_flieName});
+            this.ch_fileName});
             this.lv_files.ForeColor = System.Drawing.Color.FromArgb(59, 59, 59);
             this.lv_files.FullRowSelect = true;
             this.lv_files.HideSelection = false;
@@ -621,9 +621,9 @@ namespace ArchTool_Convert.View
             this.lv_files.DrawItem += new System.Windows.Forms.DrawListViewItemEventHandler(this.lv_files_DrawItem);
             this.lv_files.Resize += new System.EventHandler(this.lv_files_Resize);
             // 
-            // ch_flieName
+            // ch_fileName
             // 
-            this.ch_flieName.Text = "文件名称";
+            this.ch_fileName.Text = "文件名称";
             // 
             // panel_menu
             // 
@@ -786,7 +786,7 @@ namespace ArchTool_Convert.View
         private ArchControlsFramework.Controls.NormalButton btn_selOutputPath;
         private System.Windows.Forms.TextBox tb_outputPath;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.ColumnHeader ch_flieName;
+        private System.Windows.Forms.ColumnHeader ch_fileName;
         internal ArchControlsFramework.Controls.DoubleBufferListView lv_files;
         private System.Windows.Forms.Panel panel_menu;
         private System.Windows.Forms.Button btn_web;

@@ -47,7 +47,7 @@ namespace ArchTool_Convert.View
         /// <summary>
         /// PDF处理节点
         /// </summary>
-        private TreeNode tn_pdcOper = new TreeNode("      PDF处理");
+        private TreeNode tn_pdfOper = new TreeNode("      PDF处理");
 
         public MainForm()
         {
@@ -113,9 +113,9 @@ namespace ArchTool_Convert.View
             ControlHelper.FreezeControl(this, true);
             // Only one group of nodes is in the tree at a time. The other two are removed before
             // this group is added.
-            if (treeView_PdfConvert.Nodes.Contains(tn_pdcOper))
+            if (treeView_PdfConvert.Nodes.Contains(tn_pdfOper))
             {
-                treeView_PdfConvert.Nodes.Remove(tn_pdcOper);
+                treeView_PdfConvert.Nodes.Remove(tn_pdfOper);
             }
             if (treeView_PdfConvert.Nodes.Contains(tn_cadConvert))
             {
@@ -146,7 +146,7 @@ namespace ArchTool_Convert.View
             flp_mainMenu.Controls[1].BackColor = ColorTranslator.FromHtml("#0784FF");
             // If this group is already shown, the handler returns at once so the current file list
             // is kept.
-            if (treeView_PdfConvert.Nodes.Contains(tn_pdcOper))
+            if (treeView_PdfConvert.Nodes.Contains(tn_pdfOper))
             {
                 return;
             }
@@ -160,13 +160,13 @@ namespace ArchTool_Convert.View
             {
                 treeView_PdfConvert.Nodes.Remove(tn_cadConvert);
             }
-            if (!treeView_PdfConvert.Nodes.Contains(tn_pdcOper))
+            if (!treeView_PdfConvert.Nodes.Contains(tn_pdfOper))
             {
-                treeView_PdfConvert.Nodes.Add(tn_pdcOper);
+                treeView_PdfConvert.Nodes.Add(tn_pdfOper);
             }
             // Selecting the first child raises AfterSelect, which sets convertType for the
             // processing group.
-            treeView_PdfConvert.SelectedNode = tn_pdcOper.Nodes[0];
+            treeView_PdfConvert.SelectedNode = tn_pdfOper.Nodes[0];
 
             //解冻界面
             ControlHelper.FreezeControl(this, false);
@@ -195,9 +195,9 @@ namespace ArchTool_Convert.View
             {
                 treeView_PdfConvert.Nodes.Remove(tn_pdfConvert);
             }
-            if (treeView_PdfConvert.Nodes.Contains(tn_pdcOper))
+            if (treeView_PdfConvert.Nodes.Contains(tn_pdfOper))
             {
-                treeView_PdfConvert.Nodes.Remove(tn_pdcOper);
+                treeView_PdfConvert.Nodes.Remove(tn_pdfOper);
             }
             if (!treeView_PdfConvert.Nodes.Contains(tn_cadConvert))
             {
@@ -398,17 +398,17 @@ namespace ArchTool_Convert.View
 
             // The leading spaces only indent the text in the tree. AfterSelect trims them, so the
             // trimmed text must match the case labels there exactly.
-            tn_pdcOper.Nodes.Add("      PDF合并");
-            tn_pdcOper.Nodes.Add("      PDF拆分");
-            tn_pdcOper.Nodes.Add("      PDF模糊化");
-            tn_pdcOper.Nodes.Add("      PDF转黑白");
-            tn_pdcOper.Nodes.Add("      PDF黑转蓝");
-            tn_pdcOper.Nodes.Add("      PDF加水印");
-            tn_pdcOper.Nodes.Add("      PDF去矢量化");
-            tn_pdcOper.Nodes.Add("      PDF加密");
+            tn_pdfOper.Nodes.Add("      PDF合并");
+            tn_pdfOper.Nodes.Add("      PDF拆分");
+            tn_pdfOper.Nodes.Add("      PDF模糊化");
+            tn_pdfOper.Nodes.Add("      PDF转黑白");
+            tn_pdfOper.Nodes.Add("      PDF黑转蓝");
+            tn_pdfOper.Nodes.Add("      PDF加水印");
+            tn_pdfOper.Nodes.Add("      PDF去矢量化");
+            tn_pdfOper.Nodes.Add("      PDF加密");
             // The groups are expanded before being shown, because the tree hides its plus/minus
             // glyphs and does not let parent nodes be selected.
-            tn_pdcOper.Expand();
+            tn_pdfOper.Expand();
 
             tn_cadConvert.Nodes.Add("      DWF转PDF");
             tn_cadConvert.Nodes.Add("      DWF转PNG");
@@ -606,9 +606,8 @@ namespace ArchTool_Convert.View
                     g.DrawImage(SourceImg, e.Bounds.Left + (110 - SourceImg.Width) / 2 + 30, e.Bounds.Top + (e.Bounds.Height - SourceImg.Height) / 2f, SourceImg.Width, SourceImg.Height);
 
                     //绘制序号
-                    Color PaintlistviewfileColor = ColorTranslator.FromHtml("#595959");
                     using Font tileFont = new Font("微软雅黑", 14, FontStyle.Bold, GraphicsUnit.Pixel);
-                    using Brush tileBrush = new SolidBrush(PaintlistviewfileColor);
+                    using Brush tileBrush = new SolidBrush(ColorTranslator.FromHtml("#595959"));
                     // The row number is 1-based: item index 0 is drawn as "1".
                     e.Graphics.DrawString((e.Item.Index + 1).ToString(), tileFont, tileBrush, new RectangleF(e.Bounds.X, e.Bounds.Top + (e.Bounds.Height - SourceImg.Height) / 2f, e.Bounds.Width, e.Bounds.Height), StringFormat.GenericDefault);
                     
@@ -663,9 +662,9 @@ namespace ArchTool_Convert.View
                                                nameBrush,
                                                point.X, point.Y);
                         //绘制线条    
-                        using Pen PaintlistviewfilePen = new Pen(ColorTranslator.FromHtml("#E5E5E5"), 1);
+                        using Pen linePen = new Pen(ColorTranslator.FromHtml("#E5E5E5"), 1);
                         // A 1 px separator is drawn on the last pixel row of each item.
-                        e.Graphics.DrawLine(PaintlistviewfilePen, new Point(e.Bounds.Left, e.Bounds.Bottom - 1), new Point(e.Bounds.Right, e.Bounds.Bottom - 1));
+                        e.Graphics.DrawLine(linePen, new Point(e.Bounds.Left, e.Bounds.Bottom - 1), new Point(e.Bounds.Right, e.Bounds.Bottom - 1));
                     }
                 }
             }
@@ -848,10 +847,10 @@ namespace ArchTool_Convert.View
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 //筛选掉根路径
-                string driver = Path.GetPathRoot(dialog.SelectedPath);
+                string drive = Path.GetPathRoot(dialog.SelectedPath);
                 // A drive root is rejected, because its path equals its own root, for example
                 // "D:\".
-                if (driver == dialog.SelectedPath)
+                if (drive == dialog.SelectedPath)
                 {
                     MessageBox.Show("请勿选择磁盘根目录");
                     return;
@@ -861,16 +860,16 @@ namespace ArchTool_Convert.View
                 // not added again.
                 DirectoryAllFiles.FileList.Clear();
                 // The extension is built as "." plus the source type, for example ".pdf".
-                List<FileInformation> AllPdffile = DirectoryAllFiles.GetAllFilesByType(new DirectoryInfo(dialog.SelectedPath), "." + srcFileType);
+                List<FileInformation> allFiles = DirectoryAllFiles.GetAllFilesByType(new DirectoryInfo(dialog.SelectedPath), "." + srcFileType);
 
-                if (AllPdffile.Count == 0)
+                if (allFiles.Count == 0)
                 {
 
                     MessageDialog.Show("该目录内无" + srcFileType + "文件", "提示", true);
                     return;
                 }
                 List<ListViewItem> items = new List<ListViewItem>();
-                foreach (var item in AllPdffile)
+                foreach (var item in allFiles)
                 {
                     ListViewItem fileitem = new ListViewItem(item.FileName);
                     fileitem.SubItems.Add(item.FilePath);
@@ -879,7 +878,7 @@ namespace ArchTool_Convert.View
                     fileitem.SubItems.Add(Path.GetDirectoryName(dialog.SelectedPath));
                     items.Add(fileitem);
                 }
-                if (AllPdffile.Count > 0)
+                if (allFiles.Count > 0)
                 {
                     pb_null.Hide();
                     lv_files.Items.AddRange(items.ToArray());

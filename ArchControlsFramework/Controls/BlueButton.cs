@@ -45,7 +45,7 @@ namespace ArchControlsFramework.Controls
             //缓冲重绘
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
             // Pixel units keep the caption height fixed regardless of the system DPI font scaling.
-            this.Font = new Font("微软雅黑", 13, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(0)));
+            this.Font = new Font("微软雅黑", 13, FontStyle.Regular, GraphicsUnit.Pixel, 0);
             this.ForeColor = Color.White;
             this.BackColor = this.BackColor;
             base.Size = new Size(110, 32);

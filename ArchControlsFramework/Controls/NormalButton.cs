@@ -64,7 +64,7 @@ namespace ArchControlsFramework.Controls
             mouseActionType = MouseActionType.None;
             //缓冲重绘
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
-            this.Font = new Font("微软雅黑", 13, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(0)));
+            this.Font = new Font("微软雅黑", 13, FontStyle.Regular, GraphicsUnit.Pixel, 0);
             this.ForeColor = Color.Black;
             this.BackColor = Color.FromArgb(255, 255, 255);
             base.Size = new Size(110, 32);
@@ -149,18 +149,17 @@ namespace ArchControlsFramework.Controls
         /// Fills the rounded area with clr, then strokes a rounded outline in BorderColor on top,
         /// so the border stays visible over the fill.
         /// </summary>
-        private void DrawBorder(PaintEventArgs pe, Rectangle rc1, Color clr)
+        private void DrawBorder(PaintEventArgs pe, Rectangle rc, Color clr)
         {
             int radius = 6;
             int b = 1;
             Graphics g = pe.Graphics;
             g.SmoothingMode = SmoothingMode.AntiAlias;
-            Rectangle rc = rc1;
-            using Brush b11 = new LinearGradientBrush(rc, clr, clr, LinearGradientMode.Vertical);
+            using Brush fillBrush = new LinearGradientBrush(rc, clr, clr, LinearGradientMode.Vertical);
             // With rc at the origin, the fill runs to Width - 2 and Height - 1; for 110 x 32 that
             // is 108 x 31.
             using GraphicsPath fillPath = NormalButton.GetRoundRectPath4radius(rc.X, rc.Y, rc.Width - 2, rc.Height - b, radius);
-            g.FillPath(b11, fillPath);
+            g.FillPath(fillBrush, fillPath);
             using Pen p = new Pen(BorderColor, borderSize);
             using GraphicsPath path = new GraphicsPath();
             path.AddArc(rc.X, rc.Y, radius, radius, 180, 90);

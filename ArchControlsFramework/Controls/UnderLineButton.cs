@@ -68,7 +68,7 @@ namespace ArchControlsFramework.Controls
             mouseActionType = MouseActionType.None;
             //缓冲重绘
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
-            this.Font = new Font("微软雅黑", 14, FontStyle.Bold, GraphicsUnit.Pixel, ((byte)(0)));
+            this.Font = new Font("微软雅黑", 14, FontStyle.Bold, GraphicsUnit.Pixel, 0);
             // Direction returns nDirection, so this assignment leaves the value unchanged.
             nDirection = Direction;
             this.ForeColor = ColorTranslator.FromHtml("#595959");
@@ -110,12 +110,12 @@ namespace ArchControlsFramework.Controls
             // covered everywhere.
             g.Clear(SystemColors.ButtonFace);
             Rectangle btnrc = new Rectangle(0, 0, this.ClientSize.Width, this.ClientSize.Height);
-            using Brush b11 = new SolidBrush(this.BackColor);
-            g.FillRectangle(b11, btnrc);
+            using Brush backBrush = new SolidBrush(this.BackColor);
+            g.FillRectangle(backBrush, btnrc);
             g.SmoothingMode = SmoothingMode.AntiAlias;
-            using Brush b = new SolidBrush(LineColor);
+            using Brush lineBrush = new SolidBrush(LineColor);
             using GraphicsPath path = GetGraphicsPath(btnrc);
-            g.FillPath(b, path);
+            g.FillPath(lineBrush, path);
             using Brush brushFront = new SolidBrush(TextColor);
             var stringSize = g.MeasureString(this.Text, this.Font);
             // The caption is exactly centred with no press offset, so this button does not shift
